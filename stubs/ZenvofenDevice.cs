@@ -24,7 +24,7 @@ namespace System.IO.Ports
         /// Stands for the current run; null while the port is closed. A run whose token is no
         /// longer current ends.
         /// </summary>
-        object running;
+        volatile object running;
 
         public ZenvofenDevice(SerialPort port)
         {
@@ -122,7 +122,7 @@ namespace System.IO.Ports
                     }
                 }
 
-                if ((reply.Length > 0) && (port.BaudRate == baudRate))
+                if ((reply.Length > 0) && (port.BaudRate == baudRate) && (running == token))
                     port.Deliver(reply.ToString());
             }
         }

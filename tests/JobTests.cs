@@ -53,9 +53,8 @@ namespace tests
         {
             using (MainWindow main = new MainWindow())
             {
-                Assert.Empty(main.Connect("9600"));
-                Assert.Equal("Disconnect", main.Button);
-                Assert.Equal("v2.1.0b", main.Field<Label>("labelAck").Text);
+                main.Connect("9600");
+                Assert.True(WaitFor(() => main.Field<Label>("labelAck").Text == "v2.1.0b"));
             }
         }
 
@@ -66,10 +65,10 @@ namespace tests
             {
                 Button connect = main.Field<Button>("buttonConnect");
                 main.Field<ComboBox>("comboBoxCOMport").SelectedIndex = -1;
-                Assert.Equal(new[] { "Select COM Port" }, Dialogs(connect.PerformClick));
+                Assert.Equal(new[] { "Select COM Port" }, main.Dialogs(connect.PerformClick));
                 main.Field<ComboBox>("comboBoxCOMport").Text = "COM1";
                 main.Field<ComboBox>("comboBoxBaud").SelectedIndex = -1;
-                Assert.Equal(new[] { "Select Baud Rate" }, Dialogs(connect.PerformClick));
+                Assert.Equal(new[] { "Select Baud Rate" }, main.Dialogs(connect.PerformClick));
             }
         }
 
@@ -78,7 +77,7 @@ namespace tests
         {
             using (MainWindow main = new MainWindow(baud: "19200"))
             {
-                Assert.Equal(new[] { "Cannot connect to ZENVOFEN\r\nPlease try different configuration" }, main.Connect("9600"));
+                Assert.Equal(new[] { "Cannot connect to ZENVOFEN\r\nPlease try different configuration" }, main.TryConnect("9600"));
                 Assert.Equal("Connect", main.Button);
             }
         }
@@ -88,8 +87,7 @@ namespace tests
         {
             using (MainWindow main = new MainWindow(baud: "19200"))
             {
-                Assert.Empty(main.Connect("AUTO"));
-                Assert.Equal("Disconnect", main.Button);
+                main.Connect("AUTO");
                 Assert.Equal(19200, Property(main.Field<object>("serialPort1"), "BaudRate"));
             }
         }
@@ -99,7 +97,7 @@ namespace tests
         {
             using (MainWindow main = new MainWindow(firmware: "1.5.8b"))
             {
-                Assert.StartsWith("This Software is not compatible", main.Connect("9600").First());
+                Assert.StartsWith("This Software is not compatible", main.TryConnect("9600").First());
                 Assert.Equal("Connect", main.Button);
             }
         }
@@ -119,10 +117,10 @@ namespace tests
                 Assert.False(main.Depth.Visible);
                 Assert.True(WaitFor(() => !(bool)Property(port, "IsOpen")));
 
-                // The Settings window's Disconnect does the same.
+                // The Settings window's Disconnect does the same, and no connect tick follows it.
                 main.Connect();
                 main.Click("toolStripButtonSettings");
-                Field<Button>(main.Settings, "buttonDisconnect").PerformClick();
+                Assert.Empty(main.Dialogs(Field<Button>(main.Settings, "buttonDisconnect").PerformClick, () => false, 4500));
                 Assert.Equal("Connect", main.Button);
                 Assert.False(main.Settings.Visible);
             }
@@ -186,7 +184,7 @@ namespace tests
             using (MainWindow main = new MainWindow())
             {
                 main.Connect();
-                Assert.Equal(new[] { "Firmware version: 2.1.0b\nSoftware version: 1.2.0\nOK" }, Dialogs(() => main.Click("toolStripButtonInfo")));
+                Assert.Equal(new[] { "Firmware version: 2.1.0b\nSoftware version: 1.2.0\nOK" }, main.Dialogs(() => main.Click("toolStripButtonInfo")));
             }
         }
 
@@ -195,9 +193,9 @@ namespace tests
         {
             using (MainWindow main = new MainWindow())
             {
-                Assert.Equal(new[] { "ZENVOFEN is not connected" }, Dialogs(() => main.Click("toolStripButtonSettings")));
+                Assert.Equal(new[] { "ZENVOFEN is not connected" }, main.Dialogs(() => main.Click("toolStripButtonSettings")));
                 Assert.False(main.Settings.Visible);
-                Assert.Equal(new[] { "ZENVOFEN is not connected" }, Dialogs(() => main.Click("toolStripButtonESdepth")));
+                Assert.Equal(new[] { "ZENVOFEN is not connected" }, main.Dialogs(() => main.Click("toolStripButtonESdepth")));
                 Assert.False(main.Depth.Visible);
             }
         }
@@ -232,8 +230,8 @@ namespace tests
                 index.Value = 7;
                 send.PerformClick();
                 Assert.Equal(new[] { "*R000060", "*M000001", "*T000030", "*F000004", "*D000120", "*I000007" }, queue.Select(m => m.command));
-                Assert.True(WaitFor(() => queue.Count == 0));
-                Assert.Equal("*I000007 OK", Field<Label>(settings, "labelResponse").Text);
+                Assert.True(WaitFor(() => Field<Label>(settings, "labelResponse").Text == "*I000007 OK"));
+                Assert.Empty(queue);
 
                 settings.Close();
                 Assert.False(settings.Visible);
@@ -251,7 +249,7 @@ namespace tests
             {
                 main.Settings.Visible = true;
                 main.form.GetType().GetField("receivedData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(main.form, "s12345\r\n");
-                Assert.Equal(new[] { "Error reading setting", "Error Reading Settings.\r\nPlease Retry" }, Dialogs(() => Call(main.form, "processReceivedData")));
+                Assert.Equal(new[] { "Error reading setting", "Error Reading Settings.\r\nPlease Retry" }, main.Dialogs(() => Call(main.form, "processReceivedData")));
                 Assert.False(main.Settings.Visible);
             }
         }
@@ -269,10 +267,9 @@ namespace tests
                 Assert.Equal(2, queue.Count);
 
                 Stopwatch clock = Stopwatch.StartNew();
-                Assert.True(WaitFor(() => queue.Count == 0, 4000));
+                Assert.True(WaitFor(() => queue.Count == 0 && main.Settings.queuedESCommandsCount == 0, 4000));
                 Assert.InRange(clock.ElapsedMilliseconds, 1900, 4000);
                 Assert.Equal("*R000070 OK", main.Field<Label>("labelAck").Text);
-                Assert.Equal(0, main.Settings.queuedESCommandsCount);
             }
         }
 
@@ -292,10 +289,12 @@ namespace tests
                 Assert.Equal("13.00 m", Field<Label>(main.Depth, "labelDepth").Text);
                 Assert.Equal(Color.Red.ToArgb(), newest((int)(13.00 / 50 * (echogram.Image.Height - 1))).ToArgb());
 
+                object port = main.Field<object>("serialPort1");
                 main.Field<Button>("buttonConnect").PerformClick();
+                Assert.True(WaitFor(() => !(bool)Property(port, "IsOpen")));
                 Environment.SetEnvironmentVariable("ZENVOFEN_FRAMES", "no frames");
                 main.Connect();
-                Assert.Empty(Field<IList>(main.Depth, "depths"));
+                Assert.True(WaitFor(() => Field<IList>(main.Depth, "depths").Count == 0));
             }
         }
 
@@ -307,10 +306,10 @@ namespace tests
                 main.Field<ComboBox>("comboBoxCOMport").Text = "COM1";
                 main.Field<ComboBox>("comboBoxBaud").Text = "38400";
                 main.Settings.Visible = true;
-                Assert.Equal(new[] { "Please Close Settings Window before Exiting" }, Dialogs(() => main.Click("toolStripButtonExit")));
+                Assert.Equal(new[] { "Please Close Settings Window before Exiting" }, main.Dialogs(() => main.Click("toolStripButtonExit")));
                 main.Settings.Visible = false;
                 main.Depth.Visible = true;
-                Assert.Equal(new[] { "Please Close Depth Display Window before Exiting" }, Dialogs(() => main.Click("toolStripButtonExit")));
+                Assert.Equal(new[] { "Please Close Depth Display Window before Exiting" }, main.Dialogs(() => main.Click("toolStripButtonExit")));
                 Assert.True(main.form.Visible);
 
                 main.Depth.Visible = false;

@@ -19,6 +19,9 @@ namespace tests
     class MainWindow : IDisposable
     {
         public readonly zenvofen_main form;
+        readonly List<string> dialogs = new List<string>();
+        readonly List<Form> closed = new List<Form>();
+        readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
 
         public MainWindow(string frames = "", string baud = "9600", string firmware = "2.1.0b")
         {
@@ -27,6 +30,8 @@ namespace tests
             Environment.SetEnvironmentVariable("ZENVOFEN_FRAMES", framesFile);
             Environment.SetEnvironmentVariable("ZENVOFEN_BAUD", baud);
             Environment.SetEnvironmentVariable("ZENVOFEN_FIRMWARE", firmware);
+            closer.Tick += closeDialogs;
+            closer.Start();
             form = new zenvofen_main();
             form.Show();
         }
@@ -62,11 +67,17 @@ namespace tests
 
         public string Button { get { return Field<Button>("buttonConnect").Text; } }
 
-        public List<string> Connect(string baud = "9600")
+        public void Connect(string baud = "9600")
+        {
+            Xunit.Assert.Empty(TryConnect(baud));
+            Xunit.Assert.Equal("Disconnect", Button);
+        }
+
+        public List<string> TryConnect(string baud)
         {
             Field<ComboBox>("comboBoxCOMport").Text = "COM1";
             Field<ComboBox>("comboBoxBaud").Text = baud;
-            return Dialogs(() => Field<Button>("buttonConnect").PerformClick(), () => Button == "Disconnect", 6000);
+            return Dialogs(() => Field<Button>("buttonConnect").PerformClick(), () => Field<bool>("hardwareConnected"), 6000);
         }
 
         /// <summary>
@@ -86,33 +97,35 @@ namespace tests
         }
 
         /// <summary>
-        /// Runs action, then waits for done(); every modal window that opens meanwhile, on any
-        /// thread, is read and closed. Returns their texts. By default it waits for the first one.
+        /// Runs action, then waits for done(), by default for the first modal window. Returns the
+        /// texts of the modal windows that opened meanwhile.
         /// </summary>
-        public static List<string> Dialogs(Action action, Func<bool> done = null, int milliseconds = 3000)
+        public List<string> Dialogs(Action action, Func<bool> done = null, int milliseconds = 3000)
         {
-            List<string> texts = new List<string>();
-            List<Form> seen = new List<Form>();
-            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
-            closer.Tick += (sender, e) =>
-            {
-                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !seen.Contains(f)).ToList())
-                {
-                    seen.Add(dialog);
-                    FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    texts.Add(message != null ? (string)message.GetValue(dialog) : string.Join("\n", dialog.Controls.Cast<Control>().Select(c => c.Text)));
-                    dialog.BeginInvoke(new Action(dialog.Close));
-                }
-            };
-            closer.Start();
+            dialogs.Clear();
             action();
-            WaitFor(done ?? (() => texts.Count > 0), milliseconds);
-            closer.Dispose();
-            return texts;
+            WaitFor(done ?? (() => dialogs.Count > 0), milliseconds);
+            return new List<string>(dialogs);
+        }
+
+        /// <summary>
+        /// Reads and closes every modal window that has opened, on any thread, so that none
+        /// blocks a test.
+        /// </summary>
+        void closeDialogs(object sender, EventArgs e)
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !closed.Contains(f)).ToList())
+            {
+                closed.Add(dialog);
+                FieldInfo message = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                dialogs.Add(message != null ? (string)message.GetValue(dialog) : string.Join("\n", dialog.Controls.Cast<Control>().Select(c => c.Text)));
+                dialog.BeginInvoke(new Action(dialog.Close));
+            }
         }
 
         public void Dispose()
         {
+            closer.Dispose();
             Settings.Dispose();
             Depth.Dispose();
             form.Dispose();
