@@ -54,6 +54,9 @@ namespace zenvofen
 
         public void hardwareDisconnect()
         {
+            // The Settings window's Disconnect comes here directly, so a pending connect tick is
+            // stopped here too.
+            timerMain.Enabled = false;
             UpdateButton(buttonConnect, "Disconnecting...", System.Drawing.SystemColors.Control);
             UpdateText(labelAck, "", System.Drawing.Color.Black);
             UpdateText(labelData, "", System.Drawing.Color.Black);
