@@ -32,6 +32,9 @@ namespace zenvofen
         public echosounderDisplay()
         {
             InitializeComponent();
+            // Made now, on the main form's thread, so that updates from the serial port's thread
+            // are invoked onto it even before the window is first shown.
+            CreateHandle();
         }
 
         public void UpdateDepth(string depth)

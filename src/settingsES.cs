@@ -25,6 +25,9 @@ namespace zenvofen
         public settingsES()
         {
             InitializeComponent();
+            // Made now, on the main form's thread, so that updates from the serial port's thread
+            // are invoked onto it even before the window is first shown.
+            CreateHandle();
         }
 
         public void UpdateDepth(string depth)
