@@ -553,9 +553,10 @@ namespace zenvofen
                     System.Threading.Thread closeSerial = new System.Threading.Thread(CloseSerialOnExit);
 
                     closeSerial.Start();
-                    // Busy-waits until the close thread finishes, so the port is closed before its
-                    // name and baud rate are changed below.
-                    do { } while (closeSerial.IsAlive == true);
+                    // Waits until the close thread finishes, so the port is closed before its name
+                    // and baud rate are changed below. Messages are pumped meanwhile: Close waits
+                    // for a receive handler that may itself be waiting in Invoke for this thread.
+                    do { Application.DoEvents(); } while (closeSerial.IsAlive == true);
                 }
 
                 serialPort1.PortName = comPort;
