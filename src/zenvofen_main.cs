@@ -221,9 +221,7 @@ namespace zenvofen
                 do
                 {
                     // The frame checks below read up to 5 leading characters, so at most 5
-                    // buffered characters means waiting for more data. A line shorter than the
-                    // slice it is tested with throws, and the catch then discards everything
-                    // buffered.
+                    // buffered characters means waiting for more data.
                     if (receivedData.Length <= 5)
                     {
                         return;
@@ -295,7 +293,7 @@ namespace zenvofen
                     string g;
                     g = receivedData.Substring(0, crlfPosition);
 
-                    if (g.Substring(0, 3) == "$SD")
+                    if (g.StartsWith("$SD", StringComparison.Ordinal))
                     {
                         string[] stringValues = g.Split(',');
 
@@ -315,7 +313,7 @@ namespace zenvofen
                         }
                     }
 
-                    if (g.Substring(0, 2) == "1 ")
+                    if (g.StartsWith("1 ", StringComparison.Ordinal))
                     {
                         string[] stringValues = g.Split(' ');
 
@@ -334,7 +332,7 @@ namespace zenvofen
                         }
                     }
 
-                    if (g.Substring(0, 2) == " ,")
+                    if (g.StartsWith(" ,", StringComparison.Ordinal))
                     {
                         string[] stringValues = g.Split(',');
 
@@ -354,7 +352,7 @@ namespace zenvofen
                         }
                     }
 
-                    if (g.Substring(0, 5) == "Temp:")
+                    if (g.StartsWith("Temp:", StringComparison.Ordinal))
                     {
                         // The number starts after "Temp:" plus one separator character.
                         string temp_C = g.Substring(6, crlfPosition - 6);

@@ -270,6 +270,13 @@ namespace tests
                 Assert.True(WaitFor(() => queue.Count == 0 && main.Settings.queuedESCommandsCount == 0, 4000));
                 Assert.InRange(clock.ElapsedMilliseconds, 1900, 4000);
                 Assert.Equal("*R000070 OK", main.Field<Label>("labelAck").Text);
+
+                // A short acknowledgement moves it on too, and the line after it is still read.
+                Call(main.form, "pushCommandToES", "*X000001", true);
+                main.form.GetType().GetField("receivedData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(main.form, "OK\r\n1 12.72 200 1500 25 0 0 0\r\n");
+                Call(main.form, "processReceivedData");
+                Assert.Empty(queue);
+                Assert.Equal("1 12.72 200 1500 25 0 0 0", main.Field<Label>("labelData").Text);
             }
         }
 
