@@ -445,7 +445,8 @@ namespace zenvofen
                             // outstanding. An unsolicited "OK" just updates the label.
                             if ((fWaitingForResponse == true) && (g.Contains("OK") == true))
                             {
-                                popCommandToES();
+                                // On the form's thread, where commands are queued and time out.
+                                this.Invoke(new Action(popCommandToES));
                             }
 
                             setES.updateWaitingForResponse(g);
