@@ -381,7 +381,7 @@ namespace zenvofen
                         case 's':
                             if (setES.updateSettings(g) == false)
                             {
-                                setES.Visible = false;
+                                setES.Invoke(new Action(() => setES.Visible = false));
 
                                 MessageBox.Show("Error Reading Settings.\r\nPlease Retry");
                             }
