@@ -156,24 +156,20 @@ namespace tests
             using (MainWindow main = new MainWindow())
             {
                 Label data = main.Field<Label>("labelData");
-                System.Reflection.FieldInfo received = main.form.GetType().GetField("receivedData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 
                 // Before firmware 210 the " et" depth starts one character earlier.
                 main.Settings.esVersionInt = 209;
-                received.SetValue(main.form, " et 1242\r");
-                Call(main.form, "processReceivedData");
+                main.Receive(" et 1242\r");
                 Assert.Equal(" et 1242", data.Text);
                 Assert.Equal("12.42 m", Field<Label>(main.Settings, "labelDepth").Text);
 
                 // A line without its end waits for the rest.
-                received.SetValue(main.form, "$SDDBT,41.3,f,12.60");
-                Call(main.form, "processReceivedData");
-                Assert.Equal("$SDDBT,41.3,f,12.60", received.GetValue(main.form));
+                main.Receive("$SDDBT,41.3,f,12.60");
+                Assert.Equal("$SDDBT,41.3,f,12.60", main.Field<string>("receivedData"));
 
                 // A depth that does not fit drops everything buffered.
-                received.SetValue(main.form, " et 99999\r1 12.72 200 1500 25 0 0 0\r\n");
-                Call(main.form, "processReceivedData");
-                Assert.Equal("", received.GetValue(main.form));
+                main.Receive(" et 99999\r1 12.72 200 1500 25 0 0 0\r\n");
+                Assert.Equal("", main.Field<string>("receivedData"));
                 Assert.Equal(" et 1242", data.Text);
             }
         }
@@ -248,8 +244,7 @@ namespace tests
             using (MainWindow main = new MainWindow())
             {
                 main.Settings.Visible = true;
-                main.form.GetType().GetField("receivedData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(main.form, "s12345\r\n");
-                Assert.Equal(new[] { "Error reading setting", "Error Reading Settings.\r\nPlease Retry" }, main.Dialogs(() => Call(main.form, "processReceivedData")));
+                Assert.Equal(new[] { "Error reading setting", "Error Reading Settings.\r\nPlease Retry" }, main.Dialogs(() => main.Receive("s12345\r\n")));
                 Assert.False(main.Settings.Visible);
             }
         }
@@ -273,8 +268,7 @@ namespace tests
 
                 // A short acknowledgement moves it on too, and the line after it is still read.
                 Call(main.form, "pushCommandToES", "*X000001", true);
-                main.form.GetType().GetField("receivedData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(main.form, "OK\r\n1 12.72 200 1500 25 0 0 0\r\n");
-                Call(main.form, "processReceivedData");
+                main.Receive("OK\r\n1 12.72 200 1500 25 0 0 0\r\n");
                 Assert.Empty(queue);
                 Assert.Equal("1 12.72 200 1500 25 0 0 0", main.Field<Label>("labelData").Text);
             }

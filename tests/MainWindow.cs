@@ -60,6 +60,15 @@ namespace tests
             return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
         }
 
+        /// <summary>
+        /// Puts data in place of what the main form has buffered and has its parser read it.
+        /// </summary>
+        public void Receive(string data)
+        {
+            form.GetType().GetField("receivedData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, data);
+            Call(form, "processReceivedData");
+        }
+
         public void Click(string toolStripButton)
         {
             Field<ToolStripButton>(toolStripButton).PerformClick();
