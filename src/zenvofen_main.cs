@@ -290,12 +290,12 @@ namespace zenvofen
                     if (crlfPosition < 0)
                         return;
 
-                    string g;
-                    g = receivedData.Substring(0, crlfPosition);
+                    string line;
+                    line = receivedData.Substring(0, crlfPosition);
 
-                    if (g.StartsWith("$SD", StringComparison.Ordinal))
+                    if (line.StartsWith("$SD", StringComparison.Ordinal))
                     {
-                        string[] stringValues = g.Split(',');
+                        string[] stringValues = line.Split(',');
 
                         // Only a 7-field sentence is treated as depth, with metres in field 3.
                         // Other "$SD" lines fall through to the generic handling below.
@@ -305,7 +305,7 @@ namespace zenvofen
 
                             publishNewDepth(dpthAcquired);
 
-                            UpdateText(labelData, g, System.Drawing.Color.Black);
+                            UpdateText(labelData, line, System.Drawing.Color.Black);
                             receivedData = receivedData.Substring(crlfPosition + 2, receivedData.Length - (crlfPosition + 2));
 
                             timerRXIndicatorStart();
@@ -313,9 +313,9 @@ namespace zenvofen
                         }
                     }
 
-                    if (g.StartsWith("1 ", StringComparison.Ordinal))
+                    if (line.StartsWith("1 ", StringComparison.Ordinal))
                     {
-                        string[] stringValues = g.Split(' ');
+                        string[] stringValues = line.Split(' ');
 
                         // An 8-field space-separated line carries metres in field 1.
                         if (stringValues.Length == 8)
@@ -324,7 +324,7 @@ namespace zenvofen
 
                             publishNewDepth(dpthAcquired);
 
-                            UpdateText(labelData, g, System.Drawing.Color.Black);
+                            UpdateText(labelData, line, System.Drawing.Color.Black);
                             receivedData = receivedData.Substring(crlfPosition + 2, receivedData.Length - (crlfPosition + 2));
 
                             timerRXIndicatorStart();
@@ -332,9 +332,9 @@ namespace zenvofen
                         }
                     }
 
-                    if (g.StartsWith(" ,", StringComparison.Ordinal))
+                    if (line.StartsWith(" ,", StringComparison.Ordinal))
                     {
-                        string[] stringValues = g.Split(',');
+                        string[] stringValues = line.Split(',');
 
                         // A 4-field line carries the depth in centimetres in field 1, hence the
                         // division by 100.
@@ -344,7 +344,7 @@ namespace zenvofen
                             
                             publishNewDepth(dpthAcquired/100);
 
-                            UpdateText(labelData, g, System.Drawing.Color.Black);
+                            UpdateText(labelData, line, System.Drawing.Color.Black);
                             receivedData = receivedData.Substring(crlfPosition + 2, receivedData.Length - (crlfPosition + 2));
 
                             timerRXIndicatorStart();
@@ -352,19 +352,19 @@ namespace zenvofen
                         }
                     }
 
-                    if (g.StartsWith("Temp:", StringComparison.Ordinal))
+                    if (line.StartsWith("Temp:", StringComparison.Ordinal))
                     {
                         // The number starts after "Temp:" plus one separator character.
-                        string temp_C = g.Substring(6, crlfPosition - 6);
+                        string temp_C = line.Substring(6, crlfPosition - 6);
                         temp_C = temp_C.Trim('\n');
                         temp_C = temp_C.Trim('\r');
-                        Int32 temp_gain = Convert.ToInt32(temp_C);
+                        Int32 temp_F = Convert.ToInt32(temp_C);
                         // Integer Fahrenheit conversion, so the result truncates. For example, 25
                         // gives 25*180/100 = 45 + 32 = 77, and 21 gives 37 + 32 = 69 instead of
                         // 69.8.
-                        temp_gain = temp_gain * 180 / 100;
-                        temp_gain = temp_gain + 32;
-                        setES.UpdateTemperature(temp_C + (char)0x00B0 + " C ( " + temp_gain.ToString() + (char)0x00B0 + " F)");
+                        temp_F = temp_F * 180 / 100;
+                        temp_F = temp_F + 32;
+                        setES.UpdateTemperature(temp_C + (char)0x00B0 + " C ( " + temp_F.ToString() + (char)0x00B0 + " F)");
 
                         receivedData = receivedData.Substring(crlfPosition + 2, receivedData.Length - (crlfPosition + 2));
 
@@ -374,12 +374,12 @@ namespace zenvofen
 
                     char firstChar;
 
-                    firstChar = g[0];
+                    firstChar = line[0];
 
                     switch (firstChar)
                     {
                         case 's':
-                            if (setES.updateSettings(g) == false)
+                            if (setES.updateSettings(line) == false)
                             {
                                 setES.Invoke(new Action(() => setES.Visible = false));
 
@@ -388,9 +388,9 @@ namespace zenvofen
                             break;
 
                         case 'v':
-                            if (g.Length == 7)
+                            if (line.Length == 7)
                             {
-                                esVersion = g.Substring(1, 6);
+                                esVersion = line.Substring(1, 6);
 
                                 try
                                 {
@@ -409,7 +409,7 @@ namespace zenvofen
                                     }
 
                                     UpdateButton(buttonConnect, "Disconnect", System.Drawing.Color.LightGreen);
-                                    UpdateText(labelAck, g, System.Drawing.Color.Black);
+                                    UpdateText(labelAck, line, System.Drawing.Color.Black);
                                     hardwareConnected = true;
                                     esDisplay.clearDepths();
                                 }
@@ -424,32 +424,32 @@ namespace zenvofen
                             // The expected length is 1 ('e') + 5 depth digits + 1 skipped
                             // character + 3200 envelope characters = 3207. A line of any other
                             // length is consumed without updating anything.
-                            if (g.Length == 3207)
+                            if (line.Length == 3207)
                             {
-                                Int16 dpthAcquired = Convert.ToInt16(g.Substring(1, 5)); ; //ignore chars 6 xxx,xName
+                                Int16 dpthAcquired = Convert.ToInt16(line.Substring(1, 5)); ; //ignore chars 6 xxx,xName
                                 publishNewDepth((float)dpthAcquired / 100);
 
-                                esDisplay.updateEnvelop(g.Substring(7, 3200));
+                                esDisplay.updateEnvelop(line.Substring(7, 3200));
 
-                                UpdateText(labelData, g.Substring(0, 6), System.Drawing.Color.Black);
+                                UpdateText(labelData, line.Substring(0, 6), System.Drawing.Color.Black);
                             }
                             break;
 
                         default:
-                            if (g.Contains("OK") == true || g.Contains("ERR") == true || g.Contains("Flash write") == true)
+                            if (line.Contains("OK") == true || line.Contains("ERR") == true || line.Contains("Flash write") == true)
                             {
-                                UpdateText(labelAck, g, System.Drawing.Color.Black);
+                                UpdateText(labelAck, line, System.Drawing.Color.Black);
                             }
 
                             // An "OK" only advances the queue while an acknowledged command is
                             // outstanding. An unsolicited "OK" just updates the label.
-                            if ((fWaitingForResponse == true) && (g.Contains("OK") == true))
+                            if ((fWaitingForResponse == true) && (line.Contains("OK") == true))
                             {
                                 // On the form's thread, where commands are queued and time out.
                                 this.Invoke(new Action(popCommandToES));
                             }
 
-                            setES.updateWaitingForResponse(g);
+                            setES.updateWaitingForResponse(line);
 
                             break;
                     }
