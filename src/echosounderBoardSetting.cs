@@ -45,7 +45,7 @@ namespace zenvofen
         /// </summary>
         public bool updateSettingsFromES(String settings)
         {
-            char[] after = new char[128];
+            char[] settingChars = new char[128];
 
             // All indexes below go up to 58, so this length check is what keeps them in range.
             if (settings.Length != 59)
@@ -56,52 +56,52 @@ namespace zenvofen
 
 
             // ToCharArray replaces the 128-element buffer, so its size plays no part.
-            after = settings.ToCharArray();
-            this.CRC = readWORD(after[1], after[2]);
-            this.pingCnt = readWORD(after[3], after[4]);
+            settingChars = settings.ToCharArray();
+            this.CRC = readWORD(settingChars[1], settingChars[2]);
+            this.pingCnt = readWORD(settingChars[3], settingChars[4]);
             // Stored one higher than the board sends and capped at 32, so a raw 0 reads as 1 and
             // anything from 31 up reads as 32.
             this.pingCnt++;
             if (this.pingCnt > 32) this.pingCnt = 32;
-            this.frequency = readDWORD(after[5], after[6], after[7], after[8]);
+            this.frequency = readDWORD(settingChars[5], settingChars[6], settingChars[7], settingChars[8]);
             // Divides 150000 by the raw value, so a raw 0 throws DivideByZeroException and a raw
             // 1000 gives 150.
             this.frequency = 150000 / this.frequency;
-            this.muteTime_us = readDWORD(after[9], after[10], after[11], after[12]);
-            this.totalSampleTime_us = readDWORD(after[13], after[14], after[15], after[16]);
-            this.sampleTime_us = readDWORD(after[17], after[18], after[19], after[20]);
-            this.muteSettleTime_us = readDWORD(after[21], after[22], after[23], after[24]);
-            this.pingGap_ms = readDWORD(after[25], after[26], after[27], after[28]);
-            this.staticGain = readWORD(after[29], after[30]);
+            this.muteTime_us = readDWORD(settingChars[9], settingChars[10], settingChars[11], settingChars[12]);
+            this.totalSampleTime_us = readDWORD(settingChars[13], settingChars[14], settingChars[15], settingChars[16]);
+            this.sampleTime_us = readDWORD(settingChars[17], settingChars[18], settingChars[19], settingChars[20]);
+            this.muteSettleTime_us = readDWORD(settingChars[21], settingChars[22], settingChars[23], settingChars[24]);
+            this.pingGap_ms = readDWORD(settingChars[25], settingChars[26], settingChars[27], settingChars[28]);
+            this.staticGain = readWORD(settingChars[29], settingChars[30]);
             // Integer division before subtracting: raw 100 gives 8. A raw value below 20 wraps
             // round to a value near 65535.
             this.staticGain = (UInt16)((this.staticGain / 10) - 2);
-            this.velocity = readWORD(after[31], after[32]);
-            this.draft = readWORD(after[33], after[34]);
-            this.index = readWORD(after[35], after[36]);
+            this.velocity = readWORD(settingChars[31], settingChars[32]);
+            this.draft = readWORD(settingChars[33], settingChars[34]);
+            this.index = readWORD(settingChars[35], settingChars[36]);
             // These single-character fields keep the character code as sent, without the 0x30
             // offset removed below.
-            this.autoManual = after[37];
-            this.pingPerSec = after[38];
-            this.tvg = after[39];
-            this.detectedRgnCntMax = readWORD(after[40], after[41]);
-            this.detectedMax = readWORD(after[42], after[43]);
-            this.maxIntensityCompare = readWORD(after[44], after[45]);
-            this.maxIntensityHighCountValue = readWORD(after[46], after[47]);
-            this.hiVoltageCountMax = readWORD(after[48], after[49]);
-            this.avgIntensityHighCntValue = readWORD(after[50], after[51]);
-            this.maxPingPerSec = after[52];
+            this.autoManual = settingChars[37];
+            this.pingPerSec = settingChars[38];
+            this.tvg = settingChars[39];
+            this.detectedRgnCntMax = readWORD(settingChars[40], settingChars[41]);
+            this.detectedMax = readWORD(settingChars[42], settingChars[43]);
+            this.maxIntensityCompare = readWORD(settingChars[44], settingChars[45]);
+            this.maxIntensityHighCountValue = readWORD(settingChars[46], settingChars[47]);
+            this.hiVoltageCountMax = readWORD(settingChars[48], settingChars[49]);
+            this.avgIntensityHighCntValue = readWORD(settingChars[50], settingChars[51]);
+            this.maxPingPerSec = settingChars[52];
             // A zero here is replaced with 10, so maxPingPerSec is never 0 after a successful
             // read.
             if (this.maxPingPerSec == 0) this.maxPingPerSec = 10;
-            this.detLvl = after[53];
-            this.pingEnable = after[54];
-            this.outputFormat = after[55];
+            this.detLvl = settingChars[53];
+            this.pingEnable = settingChars[54];
+            this.outputFormat = settingChars[55];
             // Subtracting 0x30 turns an ASCII digit into its value, e.g. '3' becomes 3; a
             // character below '0' wraps round.
-            this.baudRS232 = (UInt16)(after[56] -(UInt16) 0x30);
-            this.portSelect = (UInt16)(after[57] - 0x30); 
-            this.baudRS422 = (UInt16)(after[58] - 0x30);
+            this.baudRS232 = (UInt16)(settingChars[56] -(UInt16) 0x30);
+            this.portSelect = (UInt16)(settingChars[57] - 0x30); 
+            this.baudRS422 = (UInt16)(settingChars[58] - 0x30);
             // Inverts the flag: the character '1' (0x31) gives 0 and any other character gives 1.
             if (pingEnable == 0x31) pingEnable = 0; else pingEnable = 1;
             // Both times are divided by 150 before the depth maths; calling this twice on the same
