@@ -45,8 +45,6 @@ namespace zenvofen
         /// </summary>
         public bool updateSettingsFromES(String settings)
         {
-            char[] settingChars = new char[128];
-
             // All indexes below go up to 58, so this length check is what keeps them in range.
             if (settings.Length != 59)
             {
@@ -55,8 +53,7 @@ namespace zenvofen
             }
 
 
-            // ToCharArray replaces the 128-element buffer, so its size plays no part.
-            settingChars = settings.ToCharArray();
+            char[] settingChars = settings.ToCharArray();
             this.CRC = readWORD(settingChars[1], settingChars[2]);
             this.pingCnt = readWORD(settingChars[3], settingChars[4]);
             // Stored one higher than the board sends and capped at 32, so a raw 0 reads as 1 and
@@ -99,7 +96,7 @@ namespace zenvofen
             this.outputFormat = settingChars[55];
             // Subtracting 0x30 turns an ASCII digit into its value, e.g. '3' becomes 3; a
             // character below '0' wraps round.
-            this.baudRS232 = (UInt16)(settingChars[56] -(UInt16) 0x30);
+            this.baudRS232 = (UInt16)(settingChars[56] - 0x30);
             this.portSelect = (UInt16)(settingChars[57] - 0x30); 
             this.baudRS422 = (UInt16)(settingChars[58] - 0x30);
             // Inverts the flag: the character '1' (0x31) gives 0 and any other character gives 1.

@@ -271,7 +271,7 @@ namespace zenvofen
 
                         dpthAcquired = Convert.ToSingle(numSubString);
 
-                        publishNewDepth((float)dpthAcquired);
+                        publishNewDepth(dpthAcquired);
 
                         UpdateText(labelData, receivedData.Substring(0, receivedData.IndexOf('\r')), System.Drawing.Color.Black);
                         // Drops the frame up to and including "*\r\n". The depth itself is the
@@ -426,7 +426,7 @@ namespace zenvofen
                             // length is consumed without updating anything.
                             if (line.Length == 3207)
                             {
-                                Int16 dpthAcquired = Convert.ToInt16(line.Substring(1, 5)); ; //ignore chars 6 xxx,xName
+                                Int16 dpthAcquired = Convert.ToInt16(line.Substring(1, 5)); //ignore chars 6 xxx,xName
                                 publishNewDepth((float)dpthAcquired / 100);
 
                                 esDisplay.updateEnvelop(line.Substring(7, 3200));
@@ -537,7 +537,7 @@ namespace zenvofen
             catch (Exception exceptionData)
             {
                 timerMain.Enabled = false;
-                MessageBox.Show("Cannot Open Serial Port" + "\r\n" + exceptionData.Message.ToString());
+                MessageBox.Show("Cannot Open Serial Port" + "\r\n" + exceptionData.Message);
             }
         }
 
@@ -671,10 +671,7 @@ namespace zenvofen
                 }
             }
 
-            esMessage queueThis;
-            queueThis = new esMessage( command, isAckRequired);
-        
-            queuedCommandList.Add(queueThis);        
+            queuedCommandList.Add(new esMessage(command, isAckRequired));
 
             //queue type of messages 
             if (queuedCommandList.Count > 10)
