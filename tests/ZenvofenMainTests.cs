@@ -11,7 +11,7 @@ using static tests.MainWindow;
 
 namespace tests
 {
-    public class JobTests
+    public class ZenvofenMainTests
     {
         const string eFrame = "e01300,";
 
